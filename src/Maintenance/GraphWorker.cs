@@ -1,0 +1,45 @@
+namespace Maintenance
+{
+    using System;
+    using System.IO;
+
+    /// <summary>
+    /// The interval is read only when the generator is created. A new value applies after Stop and
+    /// Start.
+    /// </summary>
+    internal static class GraphWorker
+    {
+        private static GraphGenerator watcher;
+
+        public static void Start()
+        {
+            if (watcher == null)
+            {
+                Path.Combine(IniSettings.AppDataPath, "ftp");
+                watcher = new GraphGenerator {
+                    Interval = IniSettings.FtpUploadGraphInterval
+                };
+                watcher.Start();
+                ErrLogManager.Instance.LogMessage("Logger", "Graph generator started");
+            }
+        }
+
+        public static void Stop()
+        {
+            if (watcher != null)
+            {
+                try
+                {
+                    watcher.Stop();
+                    ErrLogManager.Instance.LogMessage("Logger", "Graph generator stopped");
+                }
+                catch (Exception exception)
+                {
+                    ErrLogManager.Instance.LogMessage("Warning", "[GraphWorker] " + exception.Message);
+                }
+                // Cleared even when Stop throws, so Start can create a new generator.
+                watcher = null;
+            }
+        }
+    }
+}
