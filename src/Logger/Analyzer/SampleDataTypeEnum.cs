@@ -1,0 +1,8 @@
+namespace Logger.Analyzer
+{
+    internal enum SampleDataTypeEnum
+    {
+        Mono,
+        Stereo
+    }
+}
