@@ -1,6 +1,7 @@
 // Stand-in for the outside IniHandler library, which no package registry serves: only the members
 // that IniSettings calls, reading and writing the file through ini-parser-netstandard.
 using System.IO;
+using System.Text;
 using IniParser;
 using IniParser.Model;
 
@@ -15,7 +16,7 @@ namespace IniHandler
         public IniReader(string file)
         {
             this.file = file;
-            this.data = File.Exists(file) ? this.parser.ReadFile(file) : new IniData();
+            this.data = File.Exists(file) ? this.parser.ReadFile(file, Encoding.UTF8) : new IniData();
         }
 
         /// <summary>
@@ -50,7 +51,7 @@ namespace IniHandler
         {
             this.data.Sections.AddSection(section);
             this.data[section][key] = value;
-            this.parser.WriteFile(this.file, this.data);
+            this.parser.WriteFile(this.file, this.data, new UTF8Encoding(false));
         }
     }
 }
