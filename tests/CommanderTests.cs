@@ -9,11 +9,6 @@ namespace Logger.Tests
 {
     public class CommanderTests
     {
-        private static int[] Types()
-        {
-            return new LogSqliteData().GetItems(DateTime.MinValue).Select(i => i.Type).ToArray();
-        }
-
         [Fact]
         public void CommandsWriteTheirRowsAndSetTheReceiver()
         {
@@ -43,7 +38,7 @@ namespace Logger.Tests
             using (new TestFolder())
             {
                 new Commander().Execute(new TaskItem() { TaskType = TaskTypeEnum.Start });
-                Assert.Equal(new[] { 2, 0 }, Types());
+                Assert.Equal(new[] { 2, 0 }, new LogSqliteData().GetItems(DateTime.MinValue).Select(i => i.Type));
             }
         }
 
