@@ -56,6 +56,10 @@ namespace Logger
                         break;
                 }
             }
+
+            // Ends the workers before the runtime aborts their threads at exit.
+            GraphWorker.Stop();
+            FtpWorker.Stop();
         }
     }
 }
