@@ -58,6 +58,7 @@ namespace Maintenance
             {
                 this.worker.Abort();
             }
+            this.gate.Close();
         }
 
         private void Watch()

@@ -68,6 +68,7 @@ namespace Maintenance
             {
                 this.worker.Abort();
             }
+            this.gate.Close();
         }
     }
 }
