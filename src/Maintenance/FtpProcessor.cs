@@ -64,8 +64,8 @@ namespace Maintenance
 
         private void SetCredentials()
         {
-            // Waits up to 2000 ms (0x7d0) for the settings lock.
-            IniSettings.locker.AcquireReaderLock(0x7d0);
+            // Waits up to 2000 ms for the settings lock.
+            IniSettings.locker.AcquireReaderLock(2000);
             try
             {
                 this.server = IniSettings.FtpServer;

@@ -63,8 +63,8 @@ namespace Maintenance
         {
             this.abort = true;
             this.gate.Set();
-            // Gives the thread 2000 ms (0x7d0) to finish before aborting it.
-            if (!this.worker.Join(0x7d0))
+            // Gives the thread 2000 ms to finish before aborting it.
+            if (!this.worker.Join(2000))
             {
                 this.worker.Abort();
             }
