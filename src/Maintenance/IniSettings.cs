@@ -193,9 +193,8 @@ namespace Maintenance
                 LoggerShowLevelCurve = reader.ReadInteger("LOGGER", "SHOWLEVELCURVE", 1) == 1;
                 LoggerShowTriggLine = reader.ReadInteger("LOGGER", "SHOWTRIGGLINE", 1) == 1;
 
-                // Any nonzero value maps to trigger type 1, so only the two types 0 and 1 survive
-                // a load.
-                TriggerDetection = (TriggerTypeEnum)((reader.ReadInteger("GENERAL", "TRIGGDETECTION", 0) == 0) ? 0 : 1);
+                // Any nonzero value maps to MarkerTone, so only Level and MarkerTone survive a load.
+                TriggerDetection = reader.ReadInteger("GENERAL", "TRIGGDETECTION", 0) == 0 ? TriggerTypeEnum.Level : TriggerTypeEnum.MarkerTone;
 
                 // Parsed with the current culture. Save writes it with ToString the same way, so
                 // the file is only portable between machines with the same decimal separator.
@@ -272,7 +271,7 @@ namespace Maintenance
 
             writer.Write("GENERAL", "XMLGENERATION", GenerateXmlFile ? 1 : 0);
 
-            writer.Write("GENERAL", "TRIGGDETECTION", (int)TriggerDetection == 0 ? 0 : 1);
+            writer.Write("GENERAL", "TRIGGDETECTION", TriggerDetection == TriggerTypeEnum.Level ? 0 : 1);
 
             writer.Write("LOGGER", "SHOWRAWCURVE", LoggerShowRawCurve ? 1 : 0);
             writer.Write("LOGGER", "SHOWLEVELCURVE", LoggerShowLevelCurve ? 1 : 0);
