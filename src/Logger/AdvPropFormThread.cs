@@ -14,15 +14,15 @@ namespace Logger
         private Thread showWinThread = null;
 
         /// <summary>
-        /// Start a new thread and show graphform
+        /// Show the advanced settings form on the new thread
         /// </summary>
-        private void ShowGraphForm()
+        private void ShowAdvPropForm()
         {
             try
             {
-                frmAdvProperties g = new frmAdvProperties();
+                frmAdvProperties form = new frmAdvProperties();
                 Application.EnableVisualStyles();
-                Application.Run(g);
+                Application.Run(form);
             }
             catch (Exception ex)
             {
@@ -38,7 +38,7 @@ namespace Logger
         {
             if (showWinThread == null)
             {
-                this.showWinThread = new Thread(ShowGraphForm);
+                this.showWinThread = new Thread(ShowAdvPropForm);
                 showWinThread.IsBackground = true;
                 // Windows Forms needs a single-threaded apartment, and the state must be set
                 // before Start.

@@ -55,10 +55,10 @@ namespace Maintenance
                 Host = IniSettings.FtpServer,
                 Path = IniSettings.FtpPath
             };
-            ftp pp = new ftp(builder.Uri.ToString(), this.user, this.password) {
+            ftp client = new ftp(builder.Uri.ToString(), this.user, this.password) {
                 usePassiveMode = IniSettings.FtpUsePassiveMode
             };
-            pp.upload(Path.GetFileName(file), file);
+            client.upload(Path.GetFileName(file), file);
             this.log.LogMessage("FTP", string.Format("'{0}' uploaded successfully to ftp server", Path.GetFileName(file)));
         }
 

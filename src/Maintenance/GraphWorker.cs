@@ -9,28 +9,28 @@ namespace Maintenance
     /// </summary>
     internal static class GraphWorker
     {
-        private static GraphGenerator watcher;
+        private static GraphGenerator generator;
 
         public static void Start()
         {
-            if (watcher == null)
+            if (generator == null)
             {
                 Path.Combine(IniSettings.AppDataPath, "ftp");
-                watcher = new GraphGenerator {
+                generator = new GraphGenerator {
                     Interval = IniSettings.FtpUploadGraphInterval
                 };
-                watcher.Start();
+                generator.Start();
                 ErrLogManager.Instance.LogMessage("Logger", "Graph generator started");
             }
         }
 
         public static void Stop()
         {
-            if (watcher != null)
+            if (generator != null)
             {
                 try
                 {
-                    watcher.Stop();
+                    generator.Stop();
                     ErrLogManager.Instance.LogMessage("Logger", "Graph generator stopped");
                 }
                 catch (Exception exception)
@@ -38,7 +38,7 @@ namespace Maintenance
                     ErrLogManager.Instance.LogMessage("Warning", "[GraphWorker] " + exception.Message);
                 }
                 // Cleared even when Stop throws, so Start can create a new generator.
-                watcher = null;
+                generator = null;
             }
         }
     }
