@@ -1,7 +1,6 @@
 namespace Maintenance
 {
     using System;
-    using System.IO;
 
     /// <summary>
     /// The interval is read only when the generator is created. A new value applies after Stop and
@@ -15,7 +14,6 @@ namespace Maintenance
         {
             if (generator == null)
             {
-                Path.Combine(IniSettings.AppDataPath, "ftp");
                 generator = new GraphGenerator {
                     Interval = IniSettings.FtpUploadGraphInterval
                 };
